@@ -182,13 +182,15 @@ public static class Scenes {
 		}
 		Make("run").AddComponent<AudioSource>();
 		GameObject hud = Make("Hud", null, 0, -200, 0);
-		Make("wibar", hud);
-		GameObject bar = Make("bar", hud);
+		RaceHud raceHud = hud.AddComponent<RaceHud>();
+		raceHud.wibar = Make("wibar", hud);
+		GameObject bar = raceHud.bar = Make("bar", hud);
 		Solid(Make("needle", bar), 0.2f, 1, 1).AddComponent<RotateNeedle>();
 		Solid(Make("yellowArea", bar, 2), 1, 1, 1);
 		Solid(Make("greenArea", bar, 3), 1, 1, 1);
 		Solid(Make("redArea", bar, 4), 1, 1, 1);
-		Make("Runhorse", hud, 0, -2).tag = "2";
+		raceHud.horserunbtn = Make("Runhorse", hud, 0, -2);
+		raceHud.horserunbtn.tag = "2";
 		Make("Door", null, 13.5f, 0, 0).AddComponent<Door>();
 		ParticleSystemScript particles = Make("Particles").AddComponent<ParticleSystemScript>();
 		particles.R_current_ParticleObj = Make("R_particle", null, 100, 20, 100);
