@@ -25,7 +25,7 @@ public class SelectionRacescript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		SpotLight();
-		InvokeRepeating("SpotLight_Method",1f,20f);
+		InvokeRepeating("SpotLight",1f,20f);
 		Time.timeScale=1f;
 		GameManager.Instance.HourseNumber=1;
 		hoursenum=1;

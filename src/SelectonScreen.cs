@@ -36,6 +36,7 @@ public class SelectonScreen : MonoBehaviour {
 	void Start () {
 		
 		
+		StartCoroutine(PointLightMethod());
 		Time.timeScale=1f;
 		GameManager.Instance.HourseNumber=1;
 		hoursenum=1;
