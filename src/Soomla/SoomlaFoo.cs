@@ -63,22 +63,22 @@ public class SoomlaFoo : MonoBehaviour {
 		}
 		else if (pvi.ItemId==purchaseIDs[1])
 		{
-			PlayerPrefs.SetInt("Money",(PlayerPrefs.GetInt("Money")+200));
+			PlayerPrefs.SetInt("Balacne",(PlayerPrefs.GetInt("Balacne")+200));
 			UnityEngine.Debug.Log("Test Purchased Successfully !");
 		}
 		else if(pvi.ItemId==purchaseIDs[2])
 		{
-			PlayerPrefs.SetInt("Money",(PlayerPrefs.GetInt("Money")+300));
+			PlayerPrefs.SetInt("Balacne",(PlayerPrefs.GetInt("Balacne")+300));
 			UnityEngine.Debug.Log("Test Purchased Successfully !");
 		}
 		else if(pvi.ItemId==purchaseIDs[3])
 		{
-			PlayerPrefs.SetInt("Money",(PlayerPrefs.GetInt("Money")+500));
+			PlayerPrefs.SetInt("Balacne",(PlayerPrefs.GetInt("Balacne")+500));
 			UnityEngine.Debug.Log("Test Purchased Successfully !");
 		}
 		else if(pvi.ItemId==purchaseIDs[4])
 		{
-			PlayerPrefs.SetInt("Money",(PlayerPrefs.GetInt("Money")+1000));	
+			PlayerPrefs.SetInt("Balacne",(PlayerPrefs.GetInt("Balacne")+1000));	
 			UnityEngine.Debug.Log("Test Purchased Successfully !");
 		
 		}
