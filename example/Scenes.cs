@@ -97,7 +97,8 @@ public static class Scenes {
 		Send("RateUsBtn", menu, "RateUsBtn", rateUs);
 		Send("Nobtnpress", menu, "Nobtnpress", rateUs);
 		Send("SendEmail", menu, "SendEmail", rateUs);
-		Send("Play", menu, "Play");
+		Send("Betting", menu, "BettingPlay");
+		Send("Racing", menu, "RacingPlay");
 		Make("Sweep").AddComponent<ParticleSystemScript>();
 		Make("Store").AddComponent<SoomlaFoo>().purchaseIDs = new string[] {
 			AppConstants.REMOVE_ADS, AppConstants.BUY_200_COINS, AppConstants.BUY_300_COINS, AppConstants.BUY_500_COINS, AppConstants.BUY_1000_COINS
@@ -155,7 +156,7 @@ public static class Scenes {
 		for (int i = 1; i <= 8; i++) {
 			GameObject horse = Solid(Make("" + i, null, i * 3, 0, 0), 1, 2, 2);
 			horse.tag = "Horse";
-			horse.AddComponent<WayPoint>();
+			horse.AddComponent<WayPoint>().patrolSpeed = 65;
 			Make(i + "_wheel1", horse, 0, -1, 1).AddComponent<MonsterWheelRotation>();
 			Make(i + "_wheel2", horse, 0, -1, -1).AddComponent<MonsterWheelRotation>();
 			Make(i + "_pos", board, -2.5f, -i, 0);

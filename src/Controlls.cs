@@ -55,6 +55,16 @@ public class Controlls : MonoBehaviour {
 		
 		
 	}
+	private void BettingPlay()
+	{
+		GameManager.Instance.isracingmood=false;
+		Play();
+	}
+	private void RacingPlay()
+	{
+		GameManager.Instance.isracingmood=true;
+		Play();
+	}
 	public void RateUsBtn()
 	{
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.racinggame");
