@@ -19,23 +19,17 @@ namespace Soomla.Store {
 	public class VirtualCategory { }
 
 	public class MarketItem {
-		public enum Consumable { NONCONSUMABLE, CONSUMABLE }
-		public string ProductId;
-		public MarketItem(string productId, Consumable consumable, double price) { ProductId = productId; }
+		public enum Consumable { CONSUMABLE }
+		public MarketItem(string productId, Consumable consumable, double price) { }
 	}
 
 	public class PurchaseWithMarket {
-		public MarketItem MarketItem;
-		public PurchaseWithMarket(MarketItem marketItem) { MarketItem = marketItem; }
+		public PurchaseWithMarket(MarketItem marketItem) { }
 	}
 
 	public class PurchasableVirtualItem {
 		public string ItemId;
-		public PurchaseWithMarket PurchaseType;
-		public PurchasableVirtualItem(string name, string description, string itemId, PurchaseWithMarket purchaseType) {
-			ItemId = itemId;
-			PurchaseType = purchaseType;
-		}
+		public PurchasableVirtualItem(string name, string description, string itemId, PurchaseWithMarket purchaseType) { ItemId = itemId; }
 	}
 
 	public class VirtualGood : PurchasableVirtualItem {

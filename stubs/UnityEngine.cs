@@ -10,7 +10,7 @@ namespace UnityEngine.UI { }
 
 namespace UnityEngine {
 
-	public enum Space { World, Self }
+	public enum Space { Self }
 
 	public struct Vector3 {
 		public float x, y, z;

@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour {
 
-	public enum EaseType { linear, easeOutBounce }
+	public enum EaseType { easeOutBounce }
 
 	float from;
 	float to;
