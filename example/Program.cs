@@ -24,7 +24,10 @@ public static class Program {
 				Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
 				break;
 			case "pause":
-				Engine.Pause();
+				Engine.Pause(true);
+				break;
+			case "resume":
+				Engine.Pause(false);
 				break;
 			case "show":
 				Scenes.Show();
@@ -35,7 +38,7 @@ public static class Program {
 			case "":
 				break;
 			default:
-				Console.WriteLine("commands: load N, tap NAME, wait S, pause, show, pref KEY");
+				Console.WriteLine("commands: load N, tap NAME, wait S, pause, resume, show, pref KEY");
 				break;
 			}
 		}

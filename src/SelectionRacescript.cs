@@ -157,10 +157,13 @@ public class SelectionRacescript : MonoBehaviour {
 		Application.LoadLevel(0);
 	}
 	void OnApplicationPause(bool pauseStatus) {
-		UnityEngine.Debug.Log("Game is exit from Selection  scene****************************************************************");
-		
-		GSSdk.Instance.LogEvent("ExitGame","Selection Screen","Game is Exit",0);
-		GSSdk.Instance.LogScreen("Game is exit from selection screen");
+		if(pauseStatus)
+		{
+			UnityEngine.Debug.Log("Game is exit from Selection  scene****************************************************************");
+			
+			GSSdk.Instance.LogEvent("ExitGame","Selection Screen","Game is Exit",0);
+			GSSdk.Instance.LogScreen("Game is exit from selection screen");
+		}
 		
 		
 	}

@@ -374,10 +374,13 @@ public class SelectonScreen : MonoBehaviour {
 		
 		}
 	void OnApplicationPause(bool pauseStatus) {
-		UnityEngine.Debug.Log("Game is exit from Selection  scene****************************************************************");
-		
-		GSSdk.Instance.LogEvent("ExitGame","Selection Screen","Game is Exit",0);
-		GSSdk.Instance.LogScreen("Game is exit from selection screen");
+		if(pauseStatus)
+		{
+			UnityEngine.Debug.Log("Game is exit from Selection  scene****************************************************************");
+			
+			GSSdk.Instance.LogEvent("ExitGame","Selection Screen","Game is Exit",0);
+			GSSdk.Instance.LogScreen("Game is exit from selection screen");
+		}
 		
 		
 	}

@@ -248,10 +248,10 @@ namespace UnityEngine {
 				Frame();
 		}
 
-		public static void Pause() {
+		public static void Pause(bool paused) {
 			foreach (GameObject o in objects.ToList())
 				if (o.activeInHierarchy)
-					o.SendMessage("OnApplicationPause", new object[] { true }, false);
+					o.SendMessage("OnApplicationPause", new object[] { paused }, false);
 		}
 
 		internal static void Step(Routine r) {

@@ -48,6 +48,8 @@ public class BettingScreenTests {
 		foreach (string button in new string[] { "Firsthelpbtn", "Secondhelpbtn", "thirdhelpbtn", "tenplus", "oneplus", "place", "next" })
 			Assert.True(Scenes.Tap(button), button);
 		Assert.Equal(new string[] { "39", "11", "33" }, new string[] { Play.Text("Balance"), Play.Text("BetAmount"), Play.Text("PossibleAmountwin") });
+		Assert.DoesNotContain("ExitGame", Play.Output(() => Engine.Pause(false)));
+		Assert.Contains("ExitGame", Play.Output(() => Engine.Pause(true)));
 		Assert.True(Scenes.Tap("Race"));
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(2, GameManager.Instance.HourseNumber);
@@ -123,6 +125,8 @@ public class HorseShopTests {
 		Assert.Equal("150", Play.Text("Balance"));
 		Assert.NotNull(GameObject.Find("racebtnup"));
 		Assert.Null(GameObject.Find("buysecondgame"));
+		Assert.DoesNotContain("ExitGame", Play.Output(() => Engine.Pause(false)));
+		Assert.Contains("ExitGame", Play.Output(() => Engine.Pause(true)));
 	}
 
 	[Fact]
