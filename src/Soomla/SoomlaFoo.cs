@@ -9,7 +9,7 @@ public class SoomlaFoo : MonoBehaviour {
 	public string[] purchaseIDs;
 	
 	
-	string s = "<nothing>";
+	string storeLog = "<nothing>";
 	
 	// Use this for initialization
 	void Start () {
@@ -36,7 +36,7 @@ public class SoomlaFoo : MonoBehaviour {
 		
 		UnityEngine.Debug.Log("OnMarketPurchaseStarted: " + pvi.ItemId);
 		
-		s += "OnMarketPurchaseStarted: " + pvi.ItemId;
+		storeLog += "OnMarketPurchaseStarted: " + pvi.ItemId;
 		
 	}
 	
@@ -46,7 +46,7 @@ public class SoomlaFoo : MonoBehaviour {
 		
 		UnityEngine.Debug.Log("OnItemPurchaseStarted: " + pvi.ItemId);
 		
-		s += "OnItemPurchaseStarted: " + pvi.ItemId;
+		storeLog += "OnItemPurchaseStarted: " + pvi.ItemId;
 		
 	}
 	
@@ -83,7 +83,7 @@ public class SoomlaFoo : MonoBehaviour {
 		
 		}
 		
-		s += "OnMarketPurchase: " + pvi.ItemId;
+		storeLog += "OnMarketPurchase: " + pvi.ItemId;
 	}
 	
 	
@@ -91,7 +91,7 @@ public class SoomlaFoo : MonoBehaviour {
 		
 		UnityEngine.Debug.Log("OnItemPurchased: " + pvi.ItemId);
 		
-		s += "OnItemPurchased: " + pvi.ItemId;
+		storeLog += "OnItemPurchased: " + pvi.ItemId;
 		
 	}
 	
@@ -100,7 +100,7 @@ public class SoomlaFoo : MonoBehaviour {
 		
 		Debug.Log("OnStoreControllerInitialized");
 		
-		s += "OnStoreControllerInitialized";
+		storeLog += "OnStoreControllerInitialized";
 		
 	}
 	
@@ -108,7 +108,7 @@ public class SoomlaFoo : MonoBehaviour {
 		
 		UnityEngine.Debug.Log("OnUnexpectedErrorInStore" + err);
 		
-		s += "OnUnexpectedErrorInStore" + err;
+		storeLog += "OnUnexpectedErrorInStore" + err;
 		
 	}
 	
