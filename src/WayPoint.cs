@@ -37,10 +37,10 @@ public class WayPoint : MonoBehaviour
     void patrol()
     {
 
-        Vector3 distance = waypoint[currentWaypoint].position;
-        distance.y = transform.position.y;
+        Vector3 target = waypoint[currentWaypoint].position;
+        target.y = transform.position.y;
 
-        Vector3 direction = distance - transform.position;
+        Vector3 direction = target - transform.position;
 
         if (direction.magnitude < 0.5f)
         {
